@@ -146,6 +146,7 @@ public class Teamselectionpage : MonoBehaviour
         // The slot must be filled. A null entry throws here.
         Selectedcheckitem[Indexvalue].ItemDeselected();
         Selectedcheckitem[Indexvalue] = null;
+        CheckItemindexvalues[Indexvalue] = -1;
         Allselectedcharacterimgs[Indexvalue].sprite = Emptyboximg;
         Deletebuttons[Indexvalue].gameObject.SetActive(false);
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Choppergun : MonoBehaviour
+{
+    public int Health;
+}
