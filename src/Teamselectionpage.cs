@@ -80,11 +80,15 @@ public class Teamselectionpage : MonoBehaviour
 
     public void NextBtnclicked()
     {
-		
+        allChars[CharsIndexValue].SetActive(false);
+        CharsIndexValue = (CharsIndexValue + 1) % allChars.Count;
+        allChars[CharsIndexValue].SetActive(true);
     }
     public void PrevBtnclicked()
     {
-		
+        allChars[CharsIndexValue].SetActive(false);
+        CharsIndexValue = (CharsIndexValue + allChars.Count - 1) % allChars.Count;
+        allChars[CharsIndexValue].SetActive(true);
     }
 
     void Disabltobjectnow()

@@ -113,6 +113,18 @@ public class GameTests
     }
 
     [Fact]
+    public void ArrowsBrowseTheCharactersAndWrap()
+    {
+        Team.NextBtnclicked();
+        Team.NextBtnclicked();
+        Team.PrevBtnclicked();
+        Assert.Equal(new[] { false, true, false, false, false, false }, Team.allChars.Select(c => c.activeSelf));
+        Team.PrevBtnclicked();
+        Team.PrevBtnclicked();
+        Assert.True(Team.allChars[5].activeSelf);
+    }
+
+    [Fact]
     public void TheFirstTutorialOpensButtonsStepByStep()
     {
         var tutorial = Tutorial.Obj;
