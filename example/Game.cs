@@ -128,8 +128,6 @@ public static class Game
         team.Nextbutton = Add<Button>("Nextbutton", team);
         team.Storetext = Add<Text>("Storetext", team);
         team.allChars = Enumerable.Range(1, 6).Select(i => Add<Transform>("Character" + i, team, false).gameObject).ToList();
-        team.NextBtn = Picture("NextBtn", team);
-        team.PreviousBtn = Picture("PreviousBtn", team);
         team.Setanim = team.gameObject.AddComponent<Animator>();
 
         var tutorial = Add<Tutorial>("Tutorial");

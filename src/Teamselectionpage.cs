@@ -45,7 +45,9 @@ public class Teamselectionpage : MonoBehaviour
             if (CheckItemindexvalues[i] > -1)
             {
                 // Stored picks are restored by replaying the select click on each item.
-                AllcheckItems[CheckItemindexvalues[i]].SelectButtonClikced();
+                int itemindex = CheckItemindexvalues[i];
+                CheckItemindexvalues[i] = -1;
+                AllcheckItems[itemindex].SelectButtonClikced();
             }
         }
     }

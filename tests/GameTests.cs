@@ -79,9 +79,11 @@ public class GameTests
     public void PicksComeBackOnLoad()
     {
         Pick(3, 1, 2);
-        Team.RemoveSelectedItem(2);
+        Team.RemoveSelectedItem(0);
         Game.Load();
-        Assert.Equal("Icon4 Icon2 Emptybox Emptybox Emptybox", Slots());
+        Team.RemoveSelectedItem(1);
+        Game.Load();
+        Assert.Equal("Icon2 Emptybox Emptybox Emptybox Emptybox", Slots());
         Assert.Equal("Upgrade1 Upgrade6", Team.AllcheckItems[0].SaveId + " " + Team.AllcheckItems[5].name);
     }
 
