@@ -219,14 +219,14 @@ public class Teamselectionpage : MonoBehaviour
     {
         // The item waits here until the player picks which slot to replace.
         Tempcheckitem = itemselected;
-        foreach (Image x in Allselectedcharacters)
+        foreach (Image slot in Allselectedcharacters)
         {
-            x.GetComponent<Animator>().SetTrigger("Shake");
+            slot.GetComponent<Animator>().SetTrigger("Shake");
         }
 
-        foreach (Image i in Deletebuttons)
+        foreach (Image button in Deletebuttons)
         {
-            i.gameObject.SetActive(true);
+            button.gameObject.SetActive(true);
         }
     }
 
